@@ -41,7 +41,7 @@ namespace UnityEngine
     {
         public WaitForSecondsRealtime(float time) => waitTime = time;
 
-        public float waitTime { get; set; }
+        public float waitTime { get; }
     }
 
     public enum KeyCode { UpArrow, DownArrow, LeftArrow, RightArrow }
