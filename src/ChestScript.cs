@@ -22,9 +22,9 @@ public class ChestScript : MonoBehaviour
 
     private void OnCollisionEnter2D(Collision2D col)
     {
-        // Touching the chest without the key does nothing. With the key, the timer freezes before
-        // the scene change.
-        if (PlayerScript.HasGotKey)
+        // Only the diver's touch counts, and without the key it does nothing. With the key, the
+        // timer freezes before the scene change.
+        if (col.gameObject.name == "PlayerModel" && PlayerScript.HasGotKey)
         {
             StopWatchScript.StopWatchDeactivate();
             SceneManager.LoadScene("VictoryScene");
