@@ -64,7 +64,7 @@ public static class Scenes
         pufferFish.SecondarySprite = new Sprite();
         map.AirBlock = Tile("AirBlock");
         map.AirBlock.AddComponent<SpriteCHangeCOlorDark>();
-        map.tilePrefabs = Enumerable.Range(0, 7).Select(i => Tile("Tile" + i)).ToArray();
+        map.tilePrefabs = Enumerable.Range(0, 9).Select(i => Tile("Tile" + i)).ToArray();
         map.Container = new GameObject("Container");
         map.NumOfSeeds = 20;
         map.rows = -40;

@@ -77,20 +77,20 @@ public class TileMapGenerator : MonoBehaviour
             if (chosenTilePrefab == 3)
             {
                 
-                // A 3 becomes 6 when y is at least 50 and 5 when y is under 50, so tilePrefabs
-                // needs at least 7 entries.
-                if (tempPoint.y >= 50)
+                // A 3 becomes 8 when y is at least 150, 7 from 100, 6 from 50 and 5 from 0, so
+                // tilePrefabs needs at least 9 entries.
+                if (tempPoint.y >= 150)
                 {
-                    chosenTilePrefab = 6;
+                    chosenTilePrefab = 8;
                    
                 }
                 else if (tempPoint.y >= 100)
                 {
                     chosenTilePrefab = 7;
                 }
-                else if (tempPoint.y >= 150)
+                else if (tempPoint.y >= 50)
                 {
-                    chosenTilePrefab = 8;
+                    chosenTilePrefab = 6;
                 }
                 else if (tempPoint.y >= 0)
                 {
