@@ -157,9 +157,9 @@ public class TileMapGenerator : MonoBehaviour
             {
                 Vector3 tempPos = new Vector3(x + 20, y + 20, 0); //Create a point that represents this tiles position.
       
-                // Uses Vector3 equality, and it matches only because seeds hold whole-number
-                // coordinates at z 0. Seeds are at z 1, though.
-                if (seeds.Contains(tempPos))
+                // Uses Vector3 equality at the seeds' z of 1, and it matches because seeds hold
+                // whole-number coordinates.
+                if (seeds.Contains(new Vector3(tempPos.x, tempPos.y, 1)))
                     continue;   // Skip making a tile on top of our seeds.
 
                 // This returns a seed index, and tilePrefabIndex maps it to the prefab that seed

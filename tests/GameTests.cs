@@ -120,7 +120,9 @@ public class GameTests
         var map = The<TileMapGenerator>();
         var tiles = Object.FindObjectsOfType<Transform>().Where(t => t.parent == map.Container.transform).ToLookup(t => t.position.z);
         Assert.Equal(map.NumOfSeeds, tiles[1].Count());
-        Assert.Equal(map.rows * map.cols, tiles[0].Count());
+        var seedsOnTheMap = tiles[1].Select(seed => seed.position with { z = 0 }).Distinct()
+            .Count(p => p.x > map.rows + 20 && p.x <= 20 && p.y > map.cols + 20 && p.y <= 20);
+        Assert.Equal(map.rows * map.cols - seedsOnTheMap, tiles[0].Count());
         Assert.All(tiles[0], tile => Assert.Equal(
             tiles[1].MinBy(seed => Vector3.Distance(tile.position, seed.position)).gameObject.name, tile.gameObject.name));
         Assert.Equal(map.rows * map.cols, Object.FindObjectsOfType<SpriteCHangeCOlorDark>().Length);
