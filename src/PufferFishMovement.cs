@@ -36,18 +36,18 @@ public class PufferFishMovement : MonoBehaviour
 
         // The integer range gives -2 to 1. Mapping 0 to 1 leaves -2, -1 or 1, so every kick has a
         // horizontal part.
-        int test = Random.Range(-2, 2);
-        if (test == 0)
+        int horizontalFactor = Random.Range(-2, 2);
+        if (horizontalFactor == 0)
         {
-            test = 1;
+            horizontalFactor = 1;
         }
         // The sign of the horizontal kick picks the sprite, so the fish faces the way it is
         // pushed.
-        if (test < 0)
+        if (horizontalFactor < 0)
         {
             gameObject.GetComponent<SpriteRenderer>().sprite = SecondarySprite;
         }
-        if (test > 0)
+        if (horizontalFactor > 0)
         {
             gameObject.GetComponent<SpriteRenderer>().sprite = PrimarySprite;
         }
@@ -55,7 +55,7 @@ public class PufferFishMovement : MonoBehaviour
 
         // The vertical factor is -2 to 1 and may be zero. The impulse adds to the existing
         // velocity instead of replacing it.
-        rb.AddForce(new Vector2(speed * test, speed * Random.Range(-2, 2)), ForceMode2D.Impulse);
+        rb.AddForce(new Vector2(speed * horizontalFactor, speed * Random.Range(-2, 2)), ForceMode2D.Impulse);
 
         tf.eulerAngles = new Vector3(0, 0, 0);
 
