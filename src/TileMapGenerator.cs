@@ -43,16 +43,16 @@ public class TileMapGenerator : MonoBehaviour
     private void Create_Animals()
     {
         // Gives 1 to 199 spawns, with each spawn adding one shark and one pufferfish.
-        int rand = Random.Range(1,200);
+        int spawnCount = Random.Range(1,200);
         int i = 0; 
-        while (i < rand)
+        while (i < spawnCount)
         {
             // x is from -20 to 19 and y from -200 to -1, at z -2 so the animals draw in front of
             // tiles at z 0 and 1.
-            Vector3 Shark = new Vector3(Random.Range(-20, 20), Random.Range(-200, 0), -2);
+            Vector3 SharkLocation = new Vector3(Random.Range(-20, 20), Random.Range(-200, 0), -2);
             Vector3 PufferFishLocation = new Vector3(Random.Range(-20, 20), Random.Range(-200, 0), -2);
 
-            Instantiate(SharkModel, Shark, Quaternion.identity);
+            Instantiate(SharkModel, SharkLocation, Quaternion.identity);
             Instantiate(PufferFish, PufferFishLocation, Quaternion.identity);
 
             i++;
@@ -162,12 +162,12 @@ public class TileMapGenerator : MonoBehaviour
                 if (seeds.Contains(new Vector3(tempPos.x, tempPos.y, 1)))
                     continue;   // Skip making a tile on top of our seeds.
 
-                // This returns a seed index, and tilePrefabIndex maps it to the prefab that seed
-                // used, giving Voronoi-style regions.
-                int tilePrefabIndexToUse = FindClosestPoint(tempPos); //Determine which point this tile is closest to.
+                // tilePrefabIndex maps the closest seed to the prefab that seed used, giving
+                // Voronoi-style regions.
+                int closestSeedIndex = FindClosestPoint(tempPos); //Determine which point this tile is closest to.
 
                 //Create tile at tempPos using the tile prefabs, the tilePrefabIndex will use its corresponding tile to build it.
-                GameObject temp = Instantiate(tilePrefabs[tilePrefabIndex[tilePrefabIndexToUse]], tempPos, Quaternion.identity);
+                GameObject temp = Instantiate(tilePrefabs[tilePrefabIndex[closestSeedIndex]], tempPos, Quaternion.identity);
                 temp.transform.parent = Container.transform;
             }
         }
