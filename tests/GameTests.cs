@@ -9,7 +9,7 @@ using Object = UnityEngine.Object;
 // The engine stand-in keeps one scene for the process, so the tests run one at a time.
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-/// <summary>Each job driven through the scenes the example builds, as the example plays them.</summary>
+/// <summary>Each part of the game driven through the scenes the example builds, as the example plays them.</summary>
 public class GameTests
 {
     const float Frame = 0.25f;
